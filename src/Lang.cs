@@ -52,8 +52,8 @@ namespace setup
         public static string getSystemLang()
         {
             System.Globalization.CultureInfo cul = System.Threading.Thread.CurrentThread.CurrentCulture;
-            // Takes the first two letters of the culture name, so "ru-RU" gives "ru".
-            string lang = cul.Name.Substring(0, 2);
+            // Takes the two-letter code, so "ru-RU" gives "ru" and the invariant culture "iv".
+            string lang = cul.TwoLetterISOLanguageName;
             return lang.ToLower();
         }
  

@@ -22,7 +22,7 @@ namespace setup
 {
     public partial class MainForm : Form
     {
-        private const string LOCAL_SLASH = "\\";
+        private static readonly string LOCAL_SLASH = Path.DirectorySeparatorChar.ToString();
         /// <summary>
         /// Set by the caller; true adds the runas verb when the archiver starts and lets
         /// repaintForm enable the all-users choice.
@@ -382,10 +382,10 @@ namespace setup
             // Always installs into a subfolder named after the application, e.g. "D:\Tools"
             // becomes "D:\Tools\Name\".
             if (path.Substring(path.Length - 1, 1) != LOCAL_SLASH)
-                path = path + "\\";
+                path = path + LOCAL_SLASH;
 
 
-            path = path + Helper.getBaseApplicationName() + "\\";
+            path = path + Helper.getBaseApplicationName() + LOCAL_SLASH;
 
             textBoxInstallPath.Text = path;
             buttonOK.Enabled = true;
@@ -412,10 +412,10 @@ namespace setup
                 checkBoxAddToStartup.Checked = true;
                 if (this.radioButtonAllUsers.Checked)
                 {
-                    string driveName = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles).Substring(0, 3);
-                    // Uses the drive root of Program Files, so "C:\Program Files" gives
-                    // "C:\Name\".
-                    textBoxInstallPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles).Substring(0, 3) + Helper.getBaseApplicationName() + LOCAL_SLASH;
+                    string driveName = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + LOCAL_SLASH);
+                    // Uses the root of Program Files, so "C:\Program Files" gives "C:\Name\" and
+                    // an empty Program Files folder gives the file-system root.
+                    textBoxInstallPath.Text = driveName + Helper.getBaseApplicationName() + LOCAL_SLASH;
                 }
                 else
                     textBoxInstallPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + LOCAL_SLASH + Helper.getBaseApplicationName() + LOCAL_SLASH;
