@@ -9,8 +9,6 @@ using Xunit;
 public class InstallTests : IDisposable
 {
     static readonly string SLASH = Path.DirectorySeparatorChar.ToString();
-    static readonly string KEY = "SOFTWARE\\" + Helper.getBaseApplicationName();
-    static readonly string UNINSTALL_KEY = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + Helper.getBaseApplicationName();
 
     readonly string folder = Path.Combine(Ui.NewFolder(), Helper.getBaseApplicationName());
 
@@ -54,15 +52,15 @@ public class InstallTests : IDisposable
         Assert.Equal("registryPath=LocalMachine", File.ReadAllText(Installed(Helper.getUninstallIniName())));
         Assert.Equal(new[] { "[-adddesktop -addstartup]", "[]" }, Ui.WaitForStarts(folder, 2));
 
-        RegistryKey key = Registry.LocalMachine.OpenSubKey(KEY);
+        RegistryKey key = Registry.LocalMachine.OpenSubKey(Ui.KEY);
         string version = (string)key.GetValue("Version");
         Assert.Equal(folder + SLASH, key.GetValue("Path"));
-        RegistryKey uninstall = Registry.LocalMachine.OpenSubKey(UNINSTALL_KEY);
+        RegistryKey uninstall = Registry.LocalMachine.OpenSubKey(Ui.UNINSTALL_KEY);
         Assert.Equal(Helper.getBaseApplicationName() + " " + version, uninstall.GetValue("DisplayName"));
         Assert.Equal(Installed(Helper.getUninstallExeName()), uninstall.GetValue("UninstallString"));
         Assert.Equal(Helper.getPublisherName(), uninstall.GetValue("Publisher"));
         Assert.Equal(version, uninstall.GetValue("DisplayVersion"));
-        Assert.Null(Registry.CurrentUser.OpenSubKey(KEY));
+        Assert.Null(Registry.CurrentUser.OpenSubKey(Ui.KEY));
     }
 
     [Fact]
@@ -75,9 +73,9 @@ public class InstallTests : IDisposable
 
         Assert.Equal("registryPath=CurrentUser", File.ReadAllText(Installed(Helper.getUninstallIniName())));
         Assert.Equal(new[] { "[-adddesktop]" }, Ui.WaitForStarts(folder, 1));
-        Assert.EndsWith(" cu", (string)Registry.CurrentUser.OpenSubKey(UNINSTALL_KEY).GetValue("DisplayName"));
-        Assert.Equal(folder + SLASH, Registry.CurrentUser.OpenSubKey(KEY).GetValue("Path"));
-        Assert.Null(Registry.LocalMachine.OpenSubKey(KEY));
+        Assert.EndsWith(" cu", (string)Registry.CurrentUser.OpenSubKey(Ui.UNINSTALL_KEY).GetValue("DisplayName"));
+        Assert.Equal(folder + SLASH, Registry.CurrentUser.OpenSubKey(Ui.KEY).GetValue("Path"));
+        Assert.Null(Registry.LocalMachine.OpenSubKey(Ui.KEY));
     }
 
     [Fact]
@@ -105,8 +103,8 @@ public class InstallTests : IDisposable
         Assert.False(File.Exists(Installed(Helper.getEraserExeName())));
         Assert.False(File.Exists(Installed(Helper.getUninstallExeName())));
         Assert.False(File.Exists(Installed(Helper.getUninstallIniName())));
-        Assert.Null(Registry.LocalMachine.OpenSubKey(KEY));
-        Assert.Null(Registry.CurrentUser.OpenSubKey(KEY));
+        Assert.Null(Registry.LocalMachine.OpenSubKey(Ui.KEY));
+        Assert.Null(Registry.CurrentUser.OpenSubKey(Ui.KEY));
         Assert.Empty(Ui.WaitForStarts(folder, 1));
     }
 
@@ -123,7 +121,7 @@ public class InstallTests : IDisposable
         form.Close();
 
         Assert.Equal(folder + SLASH, form.textBoxInstallPath.Text);
-        string version = (string)Registry.CurrentUser.OpenSubKey(KEY).GetValue("Version");
+        string version = (string)Registry.CurrentUser.OpenSubKey(Ui.KEY).GetValue("Version");
         Assert.Equal(Ui.Phrase(202) + " (" + Ui.Phrase(204) + " " + version + ")", form.radioButtonOrdinaryInstall.Text);
     }
 
@@ -134,7 +132,7 @@ public class InstallTests : IDisposable
 
         Assert.True(File.Exists(Installed(Helper.getUninstallIniName())));
         Assert.False(Directory.Exists(Installed("TEMP")));
-        Assert.NotNull(Registry.LocalMachine.OpenSubKey(KEY));
+        Assert.NotNull(Registry.LocalMachine.OpenSubKey(Ui.KEY));
         Assert.Equal(new[] { "[-adddesktop -addstartup]", "[]" }, Ui.WaitForStarts(folder, 2));
     }
 }

@@ -16,6 +16,9 @@ using Xunit;
 
 static class Ui
 {
+    public static readonly string KEY = "SOFTWARE\\" + Helper.getBaseApplicationName();
+    public static readonly string UNINSTALL_KEY = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + Helper.getBaseApplicationName();
+
     public static MainForm Open(bool hasAdministrativeRight)
     {
         MainForm form = new MainForm();
@@ -75,8 +78,8 @@ static class Ui
     {
         foreach (RegistryKey hive in new[] { Registry.LocalMachine, Registry.CurrentUser })
         {
-            hive.DeleteSubKeyTree("SOFTWARE\\" + Helper.getBaseApplicationName(), false);
-            hive.DeleteSubKeyTree("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + Helper.getBaseApplicationName(), false);
+            hive.DeleteSubKeyTree(KEY, false);
+            hive.DeleteSubKeyTree(UNINSTALL_KEY, false);
         }
     }
 
