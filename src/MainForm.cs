@@ -106,9 +106,9 @@ namespace setup
 
         /// <summary>
         /// Cleared just before the archiver starts and set by Proc7Z_Exited; the wait loop in
-        /// isCopyAndExtractArchive spins until it turns true.
+        /// isCopyAndExtractArchive sleeps until it turns true.
         /// </summary>
-        private Boolean _isExitFromArchivator;
+        private volatile Boolean _isExitFromArchivator;
 
         private Boolean isCopyAndExtractArchive(string Path) 
         {
@@ -135,11 +135,12 @@ namespace setup
             _isExitFromArchivator = false;
             procUi.Exited += new EventHandler(this.Proc7Z_Exited);
             procUi.Start();
-            // Busy-waits on the UI thread; Exited is raised on a thread-pool thread because no
+            // Waits on the UI thread; Exited is raised on a thread-pool thread because no
             // SynchronizingObject is set, which is what lets the flag change while this thread
-            // spins.
+            // sleeps.
             while (_isExitFromArchivator != true)
             {
+                Thread.Sleep(50);
             }
 
             // Returns true once the process has exited, whatever its exit code.
@@ -171,9 +172,8 @@ namespace setup
                     {
                         string fileNameInBase = fileName.Substring(k + 1);
                         FileInfo fi = new FileInfo(fileName);
-                        // With overwrite false, an existing file of the same name in TEMP makes
-                        // CopyTo throw out of Install.
-                        fi.CopyTo(path + "TEMP" + LOCAL_SLASH + fileNameInBase, false);
+                        // A file of the same name left in TEMP by an earlier install is replaced.
+                        fi.CopyTo(path + "TEMP" + LOCAL_SLASH + fileNameInBase, true);
 
                     }                    
                 }
@@ -230,17 +230,17 @@ namespace setup
             // the rights that repaintForm checks before enabling all users.
             if (radioButtonOrdinaryInstall.Checked)
             {
-                getOrSetBaseRegistryKey("SOFTWARE\\" + Helper.getBaseApplicationName(), true).SetValue("Version", Application.ProductVersion);
-                getOrSetBaseRegistryKey("SOFTWARE\\" + Helper.getBaseApplicationName(), true).SetValue("Path", path);
+                using (RegistryKey key = getOrSetBaseRegistryKey("SOFTWARE\\" + Helper.getBaseApplicationName(), true)) key.SetValue("Version", Application.ProductVersion);
+                using (RegistryKey key = getOrSetBaseRegistryKey("SOFTWARE\\" + Helper.getBaseApplicationName(), true)) key.SetValue("Path", path);
 
 
                 string regUninstPath = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + Helper.getBaseApplicationName();
-                getOrSetBaseRegistryKey(regUninstPath, true).SetValue("DisplayName", Helper.getBaseApplicationName() + " " + Application.ProductVersion + (radioButtonCurrentUser.Checked ? " cu" : ""));
+                using (RegistryKey key = getOrSetBaseRegistryKey(regUninstPath, true)) key.SetValue("DisplayName", Helper.getBaseApplicationName() + " " + Application.ProductVersion + (radioButtonCurrentUser.Checked ? " cu" : ""));
                 // Points at the uninstall executable, which isRemoveExcessFile keeps in ordinary
                 // mode.
-                getOrSetBaseRegistryKey(regUninstPath, true).SetValue("UninstallString", path + Helper.getUninstallExeName());
-                getOrSetBaseRegistryKey(regUninstPath, true).SetValue("Publisher", Helper.getPublisherName());
-                getOrSetBaseRegistryKey(regUninstPath, true).SetValue("DisplayVersion", Application.ProductVersion);
+                using (RegistryKey key = getOrSetBaseRegistryKey(regUninstPath, true)) key.SetValue("UninstallString", path + Helper.getUninstallExeName());
+                using (RegistryKey key = getOrSetBaseRegistryKey(regUninstPath, true)) key.SetValue("Publisher", Helper.getPublisherName());
+                using (RegistryKey key = getOrSetBaseRegistryKey(regUninstPath, true)) key.SetValue("DisplayVersion", Application.ProductVersion);
 
             }
 
@@ -507,16 +507,18 @@ namespace setup
         private string getOldVersion() 
         {
             string oldVersion = null;
-            if (getOrSetBaseRegistryKey("SOFTWARE\\" + Helper.getBaseApplicationName(), false) != null)
-                oldVersion = getOrSetBaseRegistryKey("SOFTWARE\\" + Helper.getBaseApplicationName(), false).GetValue("Version").ToString();
+            using (RegistryKey key = getOrSetBaseRegistryKey("SOFTWARE\\" + Helper.getBaseApplicationName(), false))
+                if (key != null)
+                    oldVersion = key.GetValue("Version").ToString();
 
             return oldVersion;
         }
         private string getOldPath()
         {
             string oldPath=null;
-            if (getOrSetBaseRegistryKey("SOFTWARE\\" + Helper.getBaseApplicationName(), false) != null)
-                oldPath = getOrSetBaseRegistryKey("SOFTWARE\\" + Helper.getBaseApplicationName(), false).GetValue("Path").ToString();
+            using (RegistryKey key = getOrSetBaseRegistryKey("SOFTWARE\\" + Helper.getBaseApplicationName(), false))
+                if (key != null)
+                    oldPath = key.GetValue("Path").ToString();
 
             return oldPath;
         }

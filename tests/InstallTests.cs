@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -35,11 +36,18 @@ public class InstallTests : IDisposable
         return Path.Combine(folder, name);
     }
 
-    [Fact]
-    public void OrdinaryInstallForAllUsers()
+    // A .tcl file beside the installer, for isWorkWithTemp to copy.
+    static string Tcl()
     {
         string tcl = Path.Combine(Application.StartupPath, Guid.NewGuid().ToString("N") + ".tcl");
         File.WriteAllText(tcl, "puts 1");
+        return tcl;
+    }
+
+    [Fact]
+    public void OrdinaryInstallForAllUsers()
+    {
+        string tcl = Tcl();
         List<string> texts;
         try { texts = Install(Ui.Open(true), DialogResult.Yes); }
         finally { File.Delete(tcl); }
@@ -61,6 +69,19 @@ public class InstallTests : IDisposable
         Assert.Equal(Helper.getPublisherName(), uninstall.GetValue("Publisher"));
         Assert.Equal(version, uninstall.GetValue("DisplayVersion"));
         Assert.Null(Registry.CurrentUser.OpenSubKey(Ui.KEY));
+    }
+
+    [Fact]
+    public void ReinstallReplacesTheTclFilesInTemp()
+    {
+        string tcl = Tcl();
+        string copy = Path.Combine(Directory.CreateDirectory(Installed("TEMP")).FullName, Path.GetFileName(tcl));
+        File.WriteAllText(copy, "puts 0");
+        try { Install(Ui.Open(true), DialogResult.No); }
+        finally { File.Delete(tcl); }
+
+        Assert.Equal("puts 1", File.ReadAllText(copy));
+        Assert.True(File.Exists(Installed(Helper.getUninstallIniName())));
     }
 
     [Fact]
@@ -97,7 +118,11 @@ public class InstallTests : IDisposable
         Assert.Equal("", form.textBoxInstallPath.Text);
         Assert.False(form.buttonOK.Enabled);
         Assert.False(form.checkBoxAddToStartup.Checked);
+        TimeSpan processor = Process.GetCurrentProcess().TotalProcessorTime;
+        Stopwatch clock = Stopwatch.StartNew();
         Install(form, DialogResult.No);
+        // Waiting for the archive must not keep a processor busy.
+        Assert.True(Process.GetCurrentProcess().TotalProcessorTime - processor < TimeSpan.FromTicks(clock.Elapsed.Ticks / 2));
 
         Assert.True(File.Exists(Installed(Helper.getBaseExeName())));
         Assert.False(File.Exists(Installed(Helper.getEraserExeName())));
