@@ -230,17 +230,23 @@ namespace setup
             // the rights that repaintForm checks before enabling all users.
             if (radioButtonOrdinaryInstall.Checked)
             {
-                using (RegistryKey key = getOrSetBaseRegistryKey("SOFTWARE\\" + Helper.getBaseApplicationName(), true)) key.SetValue("Version", Application.ProductVersion);
-                using (RegistryKey key = getOrSetBaseRegistryKey("SOFTWARE\\" + Helper.getBaseApplicationName(), true)) key.SetValue("Path", path);
+                using (RegistryKey key = getOrSetBaseRegistryKey("SOFTWARE\\" + Helper.getBaseApplicationName(), true))
+                {
+                    key.SetValue("Version", Application.ProductVersion);
+                    key.SetValue("Path", path);
+                }
 
 
                 string regUninstPath = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + Helper.getBaseApplicationName();
-                using (RegistryKey key = getOrSetBaseRegistryKey(regUninstPath, true)) key.SetValue("DisplayName", Helper.getBaseApplicationName() + " " + Application.ProductVersion + (radioButtonCurrentUser.Checked ? " cu" : ""));
-                // Points at the uninstall executable, which isRemoveExcessFile keeps in ordinary
-                // mode.
-                using (RegistryKey key = getOrSetBaseRegistryKey(regUninstPath, true)) key.SetValue("UninstallString", path + Helper.getUninstallExeName());
-                using (RegistryKey key = getOrSetBaseRegistryKey(regUninstPath, true)) key.SetValue("Publisher", Helper.getPublisherName());
-                using (RegistryKey key = getOrSetBaseRegistryKey(regUninstPath, true)) key.SetValue("DisplayVersion", Application.ProductVersion);
+                using (RegistryKey key = getOrSetBaseRegistryKey(regUninstPath, true))
+                {
+                    key.SetValue("DisplayName", Helper.getBaseApplicationName() + " " + Application.ProductVersion + (radioButtonCurrentUser.Checked ? " cu" : ""));
+                    // Points at the uninstall executable, which isRemoveExcessFile keeps in ordinary
+                    // mode.
+                    key.SetValue("UninstallString", path + Helper.getUninstallExeName());
+                    key.SetValue("Publisher", Helper.getPublisherName());
+                    key.SetValue("DisplayVersion", Application.ProductVersion);
+                }
 
             }
 
