@@ -352,7 +352,7 @@ namespace setup
             return true;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonOK_Click(object sender, EventArgs e)
         {
             if (!checkPath())
                 return;
@@ -366,14 +366,14 @@ namespace setup
             _isExitFromArchivator = true;
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             this.Icon = Properties.Resources.MainIcon;
 
             repaintForm();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonCancel_Click(object sender, EventArgs e)
         {
             Close();
         }
