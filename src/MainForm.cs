@@ -121,20 +121,20 @@ namespace setup
             destination.Close();
 
             // Распаковываем архиватор            
-            Process procUi = new Process();
-            procUi.StartInfo.FileName = Path + Helper.getSetupExeName();
-            procUi.StartInfo.Arguments = "e -y";
+            Process proc7Z = new Process();
+            proc7Z.StartInfo.FileName = Path + Helper.getSetupExeName();
+            proc7Z.StartInfo.Arguments = "e -y";
             // With the default shell execute, the runas verb asks Windows to start the archiver
             // elevated.
             if (_hasAdministrativeRight)
-                procUi.StartInfo.Verb = "runas";
+                proc7Z.StartInfo.Verb = "runas";
 
             // Without EnableRaisingEvents set before Start, Exited never fires and the loop below
             // never ends.
-            procUi.EnableRaisingEvents = true;
+            proc7Z.EnableRaisingEvents = true;
             _isExitFromArchivator = false;
-            procUi.Exited += new EventHandler(this.Proc7Z_Exited);
-            procUi.Start();
+            proc7Z.Exited += new EventHandler(this.Proc7Z_Exited);
+            proc7Z.Start();
             // Waits on the UI thread; Exited is raised on a thread-pool thread because no
             // SynchronizingObject is set, which is what lets the flag change while this thread
             // sleeps.
@@ -341,8 +341,8 @@ namespace setup
                 MessageBox.Show(_lang.getPhrase(226), _lang.getPhrase(2), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
-            string pathToCheck2 = pathToCheck.Substring(0, offset);
-            if (!Directory.Exists(pathToCheck2))
+            string parentPath = pathToCheck.Substring(0, offset);
+            if (!Directory.Exists(parentPath))
             {
                 MessageBox.Show(_lang.getPhrase(226), _lang.getPhrase(2), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
