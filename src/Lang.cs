@@ -62,9 +62,7 @@ namespace setup
             // Rows.Find needs the primary key that the schema defines; a code with no row makes
             // Find return null, so the indexer below throws.
             System.Data.DataRow row = _dsLang.Tables["TableLang"].Rows.Find(CodePhrase);
-            string value = row["Phrase"].ToString();
-
-            return value;
+            return row["Phrase"].ToString();
         }
 
         public void loadXmlToDataSet(string xmlString) 

@@ -30,7 +30,7 @@ namespace setup
         public Boolean _hasAdministrativeRight;
         public Lang _lang;
         
-        private string NEW_LINE = ('\n').ToString();
+        private string NEW_LINE = "\n";
 
 
         public MainForm()
@@ -51,7 +51,7 @@ namespace setup
                 }
                 catch (UnauthorizedAccessException)
                 {
-                    DialogResult res =MessageBox.Show(_lang.getPhrase(224) + " " + _lang.getPhrase(222) + " " + Helper.getBaseApplicationName(), _lang.getPhrase(2), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(_lang.getPhrase(224) + " " + _lang.getPhrase(222) + " " + Helper.getBaseApplicationName(), _lang.getPhrase(2), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
 
                 }
@@ -83,7 +83,7 @@ namespace setup
                     }
                     catch (UnauthorizedAccessException)
                     {
-                        DialogResult res = MessageBox.Show(_lang.getPhrase(224) + " " + _lang.getPhrase(223) + " " + Helper.getBaseApplicationName(), _lang.getPhrase(2), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(_lang.getPhrase(224) + " " + _lang.getPhrase(223) + " " + Helper.getBaseApplicationName(), _lang.getPhrase(2), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
 
                     }
@@ -138,7 +138,7 @@ namespace setup
             // Waits on the UI thread; Exited is raised on a thread-pool thread because no
             // SynchronizingObject is set, which is what lets the flag change while this thread
             // sleeps.
-            while (_isExitFromArchivator != true)
+            while (!_isExitFromArchivator)
             {
                 Thread.Sleep(50);
             }
